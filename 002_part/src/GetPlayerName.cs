@@ -1,0 +1,35 @@
+using UnityEngine;
+[System.Serializable]
+
+public class GetPlayerName : MonoBehaviour
+{
+	public UILabel myLable;
+	public bool isPlayer=false;
+	public string[] PlayerNames;
+	
+	public virtual void Start ()
+	{
+	}
+
+	public virtual void OnEnable ()
+	{
+		if (isPlayer) {
+			// Only a missing key gets the default. A saved empty name is shown as it is.
+			if (!PlayerPrefs.HasKey ("PlayerName")) {
+				myLable.text = "Furious Racer";
+			} else {
+				myLable.text = PlayerPrefs.GetString ("PlayerName");
+			}
+		} else {
+			int tmp;
+			tmp = 0;
+			// Rivals get a new random name on each enable. PlayerNames must not be empty.
+			tmp = Random.Range (0,PlayerNames.Length);
+			myLable.text = PlayerNames[tmp];
+		}
+	}
+
+	public virtual void Main ()
+	{
+	}
+}

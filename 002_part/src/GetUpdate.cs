@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class GetUpdate : MonoBehaviour {
+	public GameObject[] MainContents;
+	public string UpdateID;
+	public GameObject UpdateContent;
+	public GameObject OrbitCamera;
+	public GameObject ShowCar;
+	public virtual void  OnEnable (){
+		// Any stored value under UpdateID counts as seen, so the notice shows only until
+		// DoneUpdate has run once.
+		if(!PlayerPrefs.HasKey( UpdateID)) {
+			UpdateContent.SetActive( true);
+		}
+		else {
+			UpdateContent.SetActive( false);
+			for (var i=0; i < Extensions.get_length(MainContents); i++){
+				MainContents[i].SetActive( true);
+			}
+			OrbitCamera.SetActive( false);
+		}
+	}
+	
+	public virtual void  DoneUpdate (){
+		// Only the key's presence is checked later; "Done" itself is never read.
+		PlayerPrefs.SetString( UpdateID, "Done");
+		ShowCar.SetActive( true);
+		UpdateContent.SetActive( false);
+	}
+	
+	public virtual void  ToGarage (){
+		for (var i=0; i < Extensions.get_length(MainContents); i++){
+			MainContents[i].SetActive( true);
+		}
+		OrbitCamera.SetActive( false);
+		ShowCar.SetActive( false);
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class TimeScaleCheck : MonoBehaviour {
+    public TimeScaleCheck() {
+    }
+    public virtual void OnEnable() {
+        StartCoroutine(Freex());
+    }
+    /// <summary>
+    /// Pauses the game 1.3 scaled seconds after each enable.
+    /// </summary>
+    public virtual System.Collections.IEnumerator Freex() {
+        yield return new WaitForSeconds(1.3f);
+        Time.timeScale = 0;
+    }
+}
