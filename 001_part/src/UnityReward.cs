@@ -205,7 +205,6 @@ public class UnityReward : MonoBehaviour
                 PlayerPrefs.SetInt("Credits", credits);
 
                 creditManager.SendMessage("UpdateCredits");
-                creditManager.SendMessage("AddReward");
 
                 break;
             case ShowResult.Skipped:
