@@ -48,6 +48,10 @@ public class TestDrive : MonoBehaviour {
 		gameObject.SendMessage ("LoadTestDrive");
 	}
 
+	public void LoadTestDrive(){
+		TestDriveMain.SetActive (true);
+	}
+
 	public void ShowRewarded(){
 		if (rewardBasedVideoAd.IsLoaded ()) 
 		{

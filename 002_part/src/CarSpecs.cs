@@ -36,7 +36,7 @@ public class CarSpecs : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Neither fwd nor Back saves the new index, so the next OnEnable shows the saved car again.
+	/// Neither fwd nor Back saves the new index; Evaluate does, when the garage is left.
 	/// </summary>
 	public virtual void fwd ()
 	{
@@ -63,6 +63,11 @@ public class CarSpecs : MonoBehaviour
 		}
 
 		CarInUse [CarToSelect].SetActive (true);
+	}
+
+	public virtual void Evaluate ()
+	{
+		PlayerPrefs.SetInt ("SelectedIndex", CarToSelect);
 	}
 
 	public virtual void Main ()

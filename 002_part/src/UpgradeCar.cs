@@ -121,6 +121,7 @@ public class UpgradeCar : MonoBehaviour {
   /// the same call.
   /// </summary>
   public virtual void UpgradeMyCar() {
+    TotalCredits = PlayerPrefs.GetInt("Credits");
     if (isPower) {
       if (TotalCredits >= UpgradePrice && !Maxed) {
         // The new total is saved before UpdateCredits is called on CreditManager.
