@@ -14,7 +14,7 @@ namespace UnityEngine
 	/// <summary>Drives the scene: what the engine does between the scripts' calls.</summary>
 	public static class Engine
 	{
-		public const float FrameSeconds = 0.02f;
+		const float FrameSeconds = 0.02f;
 		internal static List<GameObject> scene = new List<GameObject> ();
 		internal static List<Coroutine> routines = new List<Coroutine> ();
 		internal static double now;
