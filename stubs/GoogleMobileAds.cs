@@ -53,6 +53,11 @@ namespace GoogleMobileAds.Api
 				Debug.Log ("AdMob interstitial " + adUnitId + " shows");
 			}
 		}
+
+		public void Destroy ()
+		{
+			loaded = false;
+		}
 	}
 
 	/// <summary>One rewarded video for the whole app; an ad that is shown is used up until the next load.</summary>

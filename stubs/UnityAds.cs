@@ -25,7 +25,7 @@ namespace UnityEngine.Advertisements
 			Advertisement.gameId = gameId;
 		}
 
-		public static bool IsReady ()
+		public static bool IsReady (string placementId = null)
 		{
 			return !string.IsNullOrEmpty (gameId);
 		}

@@ -142,6 +142,9 @@ public class MenuTests : SceneTest
 		Assert.Equal (names [enemy], rivalCar.CarLabel.text);
 		Assert.Equal (new[] { new[] { "Bo", "Cy" } [enemy], names [enemy], new[] { "90", "95" } [enemy] }, new[] { rival.PlayerName.text, rival.CarName.text, rival.CarPower.text });
 		Assert.True (rival.Ranks [1].activeSelf);
+		rival.gameObject.SetActive (false);
+		rival.gameObject.SetActive (true);
+		Assert.Equal (1, rival.CurrentRank);
 		Assert.Equal ("300", coins.MoneyLabel.text);
 		Assert.InRange (int.Parse (rivalCoins.MoneyLabel.text), 999, 895589513);
 		Assert.Equal (new[] { "Ann", "Dee", "Ann" }, new[] { playerName.myLable.text, rivalName.myLable.text, name.myLabel.text });
@@ -205,18 +208,25 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void AMaxedUpgradeIsDisabledAndRefusedWhateverTheCredits ()
+	public void AnUpgradeMaxedOnLoadOrByAPurchaseIsDisabledAndRefusedWhateverTheCredits ()
 	{
 		PlayerPrefs.SetInt ("Credits", 10000);
 		PlayerPrefs.SetFloat ("Xvenom_Brake_New", 80);
 		PlayerPrefs.SetFloat ("Xvenom_BrakeSlider", 0.92f);
+		PlayerPrefs.SetFloat ("Xvenom_RPMSlider", 0.85f);
+		PlayerPrefs.SetFloat ("Xvenom_RPM_New", 1000);
 		Engine.Place<CreditManager> ("CreditManager", c => c.CreditLabel = Label ("Credits"));
 		var brakes = Upgrade ("Brakes", false, false, true);
+		var power = Upgrade ("Power", true, false, false);
 		Engine.Run (0);
 		brakes.SendMessage ("UpgradeMyCar");
 		Assert.False (brakes.myButton.isEnabled);
 		Assert.Equal (10000, PlayerPrefs.GetInt ("Credits"));
-		Assert.Equal (new[] { "Brakes plays once NA" }, Log);
+		power.SendMessage ("UpgradeMyCar");
+		Assert.False (power.myButton.isEnabled);
+		power.SendMessage ("UpgradeMyCar");
+		Assert.Equal (9750, PlayerPrefs.GetInt ("Credits"));
+		Assert.Equal (new[] { "Brakes plays once NA", "Power plays once Buy", "Power plays once NA" }, Log);
 	}
 
 	static myMission Mission (int index)

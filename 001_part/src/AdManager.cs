@@ -27,6 +27,9 @@ public class AdManager : MonoBehaviour
 
 	public void LoadAd()
 	{
+		// The interstitial shown or left unloaded is released before the next is made.
+		if (interstitial != null)
+			interstitial.Destroy ();
 		interstitial = new InterstitialAd (FullScreenID);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		interstitial.LoadAd (request);

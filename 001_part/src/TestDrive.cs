@@ -32,6 +32,17 @@ public class TestDrive : MonoBehaviour {
 		LoadRewared ();
 	}
 
+	// The ad singleton outlives this object, so its handlers are released here.
+	void OnDestroy () {
+		this.rewardBasedVideoAd.OnAdClosed -= this.HandleOnAdClosed;
+		this.rewardBasedVideoAd.OnAdFailedToLoad -= this.HandleOnAdFailedToLoad;
+		this.rewardBasedVideoAd.OnAdLeavingApplication -= this.HandleOnAdLeavingApplication;
+		this.rewardBasedVideoAd.OnAdLoaded -= this.HandleOnAdLoaded;
+		this.rewardBasedVideoAd.OnAdOpening -= this.HandleOnAdOpening;
+		this.rewardBasedVideoAd.OnAdRewarded -= this.HandleOnAdRewarded;
+		this.rewardBasedVideoAd.OnAdStarted -= this.HandleOnAdStarted;
+	}
+
 	public void LoadRewared(){
 		
 			AdRequest request = new AdRequest.Builder().Build();

@@ -43,6 +43,18 @@ public class UnityReward : MonoBehaviour
 
     }
 
+    // The ad singleton outlives this object, so its handlers are released here.
+    void OnDestroy()
+    {
+        rewardBasedVideoAd.OnAdClosed -= HandleOnAdClosed;
+        rewardBasedVideoAd.OnAdFailedToLoad -= HandleOnAdFailedToLoad;
+        rewardBasedVideoAd.OnAdLeavingApplication -= HandleOnAdLeavingApplication;
+        rewardBasedVideoAd.OnAdLoaded -= HandleOnAdLoaded;
+        rewardBasedVideoAd.OnAdOpening -= HandleOnAdOpening;
+        rewardBasedVideoAd.OnAdRewarded -= HandleOnAdRewarded;
+        rewardBasedVideoAd.OnAdStarted -= HandleOnAdStarted;
+    }
+
     public void LoadRewared()
     {
         this.rewardBasedVideoAd.LoadAd(new AdRequest.Builder().Build(), RewardedID);
@@ -76,7 +88,7 @@ public class UnityReward : MonoBehaviour
 					rewardBasedVideoAd.Show ();
 
 					LoadRewared();
-				} else if (Advertisement.IsReady ()) { 
+				} else if (Advertisement.IsReady ("rewardedVideo")) { 
 					string placementId = "rewardedVideo";
 					ShowOptions options = new ShowOptions {//UnityAD広告を呼び出す事が出来れば
 						resultCallback = HandleShowResult
@@ -90,7 +102,7 @@ public class UnityReward : MonoBehaviour
 				// leads with the other network.
 				PlayerPrefs.SetInt ("RewardAd_Status", 1);
 			} else if (PlayerPrefs.GetInt ("RewardAd_Status") == 1) { //StatusがAdMob仕様だった場合、UnityAD優先な為UnityADを表示
-				if (Advertisement.IsReady ()) {
+				if (Advertisement.IsReady ("rewardedVideo")) {
 					string placementId = "rewardedVideo";
 					ShowOptions options = new ShowOptions {//UnityAD広告を呼び出す事が出来れば
 						resultCallback = HandleShowResult

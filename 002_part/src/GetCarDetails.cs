@@ -35,8 +35,10 @@ public class GetCarDetails : MonoBehaviour
 		} else {
 			// Relies on CarActivator.EnemyIndex being set beforehand, as GetCarName does.
 			SelectedIndex = CarActivator.EnemyIndex;
-			// The rank goes up by one on every enable, and earlier rank objects stay active.
-			CurrentRank++;
+			// The rank goes up by one on every enable until the last of Ranks, and earlier rank
+			// objects stay active.
+			if (CurrentRank < Ranks.Length - 1)
+				CurrentRank++;
 			Ranks [CurrentRank].SetActive (true);
 			CarName.text = CarNames [SelectedIndex];
 			PlayerName.text = EnemyName [SelectedIndex];

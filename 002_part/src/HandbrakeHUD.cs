@@ -14,7 +14,7 @@ public class HandbrakeHUD : MonoBehaviour
 	{
 		if (isPressed) {
 
-			animation ["HandbrakeHUD"].normalizedTime = 1;
+			animation ["HandbrakeHUD"].normalizedTime = 0;
 			animation ["HandbrakeHUD"].speed = 1;
 			animation.Play ("HandbrakeHUD");
 

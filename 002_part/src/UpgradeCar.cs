@@ -52,7 +52,8 @@ public class UpgradeCar : MonoBehaviour {
         mySlider.value = DefaultRPMSlider;
       }
       
-      // The maxed state is decided only here, from the slider value at load time.
+      // The maxed state is decided here from the slider value at load time, and again after each
+      // purchase in UpgradeMyCar.
       if (!(mySlider.value < 0.92f)) {
         Maxed = true;
         myButton.isEnabled = false;
@@ -135,6 +136,10 @@ public class UpgradeCar : MonoBehaviour {
         DefaultRPMSlider = DefaultRPMSlider + 0.1f;
         PlayerPrefs.SetFloat(CarName + "_RPMSlider", DefaultRPMSlider);
         mySlider.value = DefaultRPMSlider;
+        if (!(mySlider.value < 0.92f)) {
+          Maxed = true;
+          myButton.isEnabled = false;
+        }
         UpgradePrice = UpgradePrice +  200;
         PlayerPrefs.SetInt(CarName + "_RPMPrice", UpgradePrice);
         // This needs an AudioSource on the same GameObject.
@@ -153,6 +158,10 @@ public class UpgradeCar : MonoBehaviour {
           DefaultSpeedSlider = DefaultSpeedSlider + 0.1f;
           PlayerPrefs.SetFloat(CarName + "_SpeedSlider", DefaultSpeedSlider);
           mySlider.value = DefaultSpeedSlider;
+          if (!(mySlider.value < 0.92f)) {
+            Maxed = true;
+            myButton.isEnabled = false;
+          }
           UpgradePrice = UpgradePrice +  200;
           PlayerPrefs.SetInt(CarName + "_SpeedPrice", UpgradePrice);
           audio.PlayOneShot(BuySound);
@@ -170,6 +179,10 @@ public class UpgradeCar : MonoBehaviour {
             DefaultBrakeSlider = DefaultBrakeSlider + 0.1f;
             PlayerPrefs.SetFloat(CarName + "_BrakeSlider", DefaultBrakeSlider);
             mySlider.value = DefaultBrakeSlider;
+            if (!(mySlider.value < 0.92f)) {
+              Maxed = true;
+              myButton.isEnabled = false;
+            }
             UpgradePrice = UpgradePrice +  200;
             PlayerPrefs.SetInt(CarName + "_BrakePrice", UpgradePrice);
             audio.PlayOneShot(BuySound);
