@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 using Object = UnityEngine.Object;
 
 [Serializable]
@@ -18,7 +17,7 @@ public class GetUpdate : MonoBehaviour {
 		}
 		else {
 			UpdateContent.SetActive( false);
-			for (var i=0; i < Extensions.get_length(MainContents); i++){
+			for (var i=0; i < MainContents.Length; i++){
 				MainContents[i].SetActive( true);
 			}
 			OrbitCamera.SetActive( false);
@@ -33,7 +32,7 @@ public class GetUpdate : MonoBehaviour {
 	}
 	
 	public virtual void  ToGarage (){
-		for (var i=0; i < Extensions.get_length(MainContents); i++){
+		for (var i=0; i < MainContents.Length; i++){
 			MainContents[i].SetActive( true);
 		}
 		OrbitCamera.SetActive( false);
