@@ -17,13 +17,11 @@ public class GetCarName : MonoBehaviour
 			// Stored in a static so other scripts can read the player's car index.
 			CarActivator.PlayerIndex = PlayerPrefs.GetInt ("SelectedIndex");
 		} else {
-			int tmp;
-			tmp = 0;
 			// The int Range excludes its maximum, giving 0..Length-1. The result indexes CarNames,
 			// so CarNames needs at least that many entries.
-			tmp = Random.Range (0,EnemyCarNames.Length);
-			CarLabel.text = CarNames [tmp];
-			CarActivator.EnemyIndex = tmp;
+			int enemyIndex = Random.Range (0,EnemyCarNames.Length);
+			CarLabel.text = CarNames [enemyIndex];
+			CarActivator.EnemyIndex = enemyIndex;
 		}
 	}
 

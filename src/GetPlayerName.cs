@@ -21,11 +21,8 @@ public class GetPlayerName : MonoBehaviour
 				myLable.text = PlayerPrefs.GetString ("PlayerName");
 			}
 		} else {
-			int tmp;
-			tmp = 0;
 			// Rivals get a new random name on each enable. PlayerNames must not be empty.
-			tmp = Random.Range (0,PlayerNames.Length);
-			myLable.text = PlayerNames[tmp];
+			myLable.text = PlayerNames[Random.Range (0,PlayerNames.Length)];
 		}
 	}
 

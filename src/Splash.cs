@@ -24,7 +24,6 @@ public class Splash : MonoBehaviour {
         background2.SetActive(true);
         yield return new WaitForSeconds(2);
         yield return new WaitForSeconds(1);
-        var async = Application.LoadLevelAsync(LevelName);
-        yield return async;
+        yield return Application.LoadLevelAsync(LevelName);
     }
 }

@@ -126,9 +126,6 @@ public class TestDrive : MonoBehaviour {
 	public void HandleOnAdRewarded(object sender, Reward args)
 	{
 		isRewarded = true;
-		string type = args.Type;
-		double amount = args.Amount;
-
 	}
 
 	public void HandleOnAdLeavingApplication(object sender, EventArgs args)

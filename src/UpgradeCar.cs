@@ -126,8 +126,7 @@ public class UpgradeCar : MonoBehaviour {
     if (isPower) {
       if (TotalCredits >= UpgradePrice && !Maxed) {
         // The new total is saved before UpdateCredits is called on CreditManager.
-        var num = TotalCredits - UpgradePrice;
-        PlayerPrefs.SetInt("Credits", num);
+        PlayerPrefs.SetInt("Credits", TotalCredits - UpgradePrice);
         creditManager.GetComponent<CreditManager>().UpdateCredits();
         // Each purchase doubles the stat, so 1000 becomes 2000 and then 4000.
         DefaultRPM = DefaultRPM + DefaultRPM;
@@ -150,8 +149,7 @@ public class UpgradeCar : MonoBehaviour {
     } else {
       if (isHandling) {
         if (TotalCredits >= UpgradePrice && !Maxed) {
-          var num = TotalCredits - UpgradePrice;
-          PlayerPrefs.SetInt("Credits", num);
+          PlayerPrefs.SetInt("Credits", TotalCredits - UpgradePrice);
           creditManager.GetComponent<CreditManager>().UpdateCredits();
           DefaultSpeed = DefaultSpeed + DefaultSpeed;
           PlayerPrefs.SetFloat(CarName + "_Speed_New", DefaultSpeed);
@@ -171,8 +169,7 @@ public class UpgradeCar : MonoBehaviour {
       } else {
         if (isbraking) {
           if (TotalCredits >= UpgradePrice && !Maxed) {
-            var num = TotalCredits - UpgradePrice;
-            PlayerPrefs.SetInt("Credits", num);
+            PlayerPrefs.SetInt("Credits", TotalCredits - UpgradePrice);
             creditManager.GetComponent<CreditManager>().UpdateCredits();
             DefaultBrake = DefaultBrake + DefaultBrake;
             PlayerPrefs.SetFloat(CarName + "_Brake_New", DefaultBrake);
