@@ -6,12 +6,12 @@ public class TimeScaleCheck : MonoBehaviour {
     public TimeScaleCheck() {
     }
     public virtual void OnEnable() {
-        StartCoroutine(Freex());
+        StartCoroutine(Freeze());
     }
     /// <summary>
     /// Pauses the game 1.3 scaled seconds after each enable.
     /// </summary>
-    public virtual System.Collections.IEnumerator Freex() {
+    public virtual System.Collections.IEnumerator Freeze() {
         yield return new WaitForSeconds(1.3f);
         Time.timeScale = 0;
     }
