@@ -52,12 +52,7 @@ public class UpgradeCar : MonoBehaviour {
         mySlider.value = DefaultRPMSlider;
       }
       
-      // The maxed state is decided here from the slider value at load time, and again after each
-      // purchase in UpgradeMyCar.
-      if (!(mySlider.value < 0.92f)) {
-        Maxed = true;
-        myButton.isEnabled = false;
-      }
+      CheckMaxed();
       // Setting Up The Upgrade Price
       if (PlayerPrefs.HasKey(CarName + "_RPMPrice")) {
         UpgradePrice = PlayerPrefs.GetInt(CarName + "_RPMPrice");
@@ -78,10 +73,7 @@ public class UpgradeCar : MonoBehaviour {
         PlayerPrefs.SetFloat(CarName + "_SpeedSlider", DefaultSpeedSlider);
         mySlider.value = DefaultSpeedSlider;
       }
-      if (!(mySlider.value < 0.92f)) {
-        Maxed = true;
-        myButton.isEnabled = false;
-      }
+      CheckMaxed();
       // Setting Up The Upgrade Price
       if (PlayerPrefs.HasKey(CarName + "_SpeedPrice")) {
         UpgradePrice = PlayerPrefs.GetInt(CarName + "_SpeedPrice");
@@ -101,10 +93,7 @@ public class UpgradeCar : MonoBehaviour {
         PlayerPrefs.SetFloat(CarName + "_BrakeSlider", DefaultBrakeSlider);
         mySlider.value = DefaultBrakeSlider;
       }
-      if (!(mySlider.value < 0.92f)) {
-        Maxed = true;
-        myButton.isEnabled = false;
-      }
+      CheckMaxed();
       // Setting Up The Upgrade Price
       if (PlayerPrefs.HasKey(CarName + "_BrakePrice")) {
         UpgradePrice = PlayerPrefs.GetInt(CarName + "_BrakePrice");
@@ -135,10 +124,7 @@ public class UpgradeCar : MonoBehaviour {
         DefaultRPMSlider = DefaultRPMSlider + 0.1f;
         PlayerPrefs.SetFloat(CarName + "_RPMSlider", DefaultRPMSlider);
         mySlider.value = DefaultRPMSlider;
-        if (!(mySlider.value < 0.92f)) {
-          Maxed = true;
-          myButton.isEnabled = false;
-        }
+        CheckMaxed();
         UpgradePrice = UpgradePrice +  200;
         PlayerPrefs.SetInt(CarName + "_RPMPrice", UpgradePrice);
         // This needs an AudioSource on the same GameObject.
@@ -156,10 +142,7 @@ public class UpgradeCar : MonoBehaviour {
           DefaultSpeedSlider = DefaultSpeedSlider + 0.1f;
           PlayerPrefs.SetFloat(CarName + "_SpeedSlider", DefaultSpeedSlider);
           mySlider.value = DefaultSpeedSlider;
-          if (!(mySlider.value < 0.92f)) {
-            Maxed = true;
-            myButton.isEnabled = false;
-          }
+          CheckMaxed();
           UpgradePrice = UpgradePrice +  200;
           PlayerPrefs.SetInt(CarName + "_SpeedPrice", UpgradePrice);
           audio.PlayOneShot(BuySound);
@@ -176,10 +159,7 @@ public class UpgradeCar : MonoBehaviour {
             DefaultBrakeSlider = DefaultBrakeSlider + 0.1f;
             PlayerPrefs.SetFloat(CarName + "_BrakeSlider", DefaultBrakeSlider);
             mySlider.value = DefaultBrakeSlider;
-            if (!(mySlider.value < 0.92f)) {
-              Maxed = true;
-              myButton.isEnabled = false;
-            }
+            CheckMaxed();
             UpgradePrice = UpgradePrice +  200;
             PlayerPrefs.SetInt(CarName + "_BrakePrice", UpgradePrice);
             audio.PlayOneShot(BuySound);
@@ -188,6 +168,15 @@ public class UpgradeCar : MonoBehaviour {
           }
         }
       }
+    }
+  }
+  /// <summary>
+  /// The maxed state is decided from the slider value, at load time and after each purchase.
+  /// </summary>
+  void CheckMaxed() {
+    if (!(mySlider.value < 0.92f)) {
+      Maxed = true;
+      myButton.isEnabled = false;
     }
   }
 }
